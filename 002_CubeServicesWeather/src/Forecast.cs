@@ -14,6 +14,6 @@ namespace Cube.Services.Weather {
         /// </summary>
         public System.Uri Uri { get; set; }
         public System.Uri WeeklyUri { get; set; }
-        public System.Collections.Generic.IEnumerable<ForecastItem> Items { get; set; }
+        public System.Collections.Generic.IEnumerable<Cube.Weather.ForecastItem> Items { get; set; }
     }
 }

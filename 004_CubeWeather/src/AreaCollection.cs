@@ -288,7 +288,7 @@ namespace Cube.Weather
                 var ncode        = Convert.ToInt32(src[0]);
                 var npref        = src[1];
                 var ncity        = src[2];
-                var nitem        = new AreaInfo(ncode, ncity, npref);
+                var nitem        = new AreaInfo(ncode, npref, ncity);
 
                 var wcode        = Convert.ToInt32(src[4]);
                 var wpref        = src[5];

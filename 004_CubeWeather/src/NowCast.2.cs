@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using Cube.Extensions.Net;
-using Cube.Extensions;
+using Cube.Conversions;
+using Cube.Net.Http;
 using Cube.Weather.Properties;
 
 namespace Cube.Weather

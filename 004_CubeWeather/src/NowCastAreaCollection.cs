@@ -48,7 +48,7 @@ namespace Cube.Weather
         /// <returns>変換された地方情報</returns>
         /// 
         /* ------------------------------------------------------------------ */
-        protected override KeyValuePair<Int32, Area> ConvertTo(string[] src)
+        protected override KeyValuePair<Int32, AreaInfo> ConvertTo(string[] src)
         {
             // Any parse failure is traced instead of thrown, so one bad row does not stop loading
             // the whole list.
@@ -62,13 +62,13 @@ namespace Cube.Weather
                 var name       = src[2];
                 // The dictionary key and the Area code are the same value, so lookups by key and
                 // by Area.Code agree.
-                var area       = new Area(code, country, name);
-                return new KeyValuePair<Int32, Area>(code, area);
+                var area       = new AreaInfo(code, country, name);
+                return new KeyValuePair<Int32, AreaInfo>(code, area);
             }
             catch (Exception err) { Trace.TraceError(err.ToString()); }
             // On failure the result is key 0 with a null Area; callers must not treat it as a real
             // entry.
-            return new KeyValuePair<Int32, Area>(0, null);
+            return new KeyValuePair<Int32, AreaInfo>(0, null);
         }
 
         #endregion

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Cube.Conversions;
 using Cube.Log;
 using Cube.Net.Http;
-using Cube.Streams;
 
 namespace Cube.Weather
 {

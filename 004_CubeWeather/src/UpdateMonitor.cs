@@ -19,6 +19,12 @@ namespace Cube.Weather
     /* ---------------------------------------------------------------------- */
     public class UpdateMonitor : MonitorBase<Message>
     {
+        /// <summary>
+        /// Initializes a new instance of the UpdateMonitor class. OnExecute makes the requests,
+        /// so no converter is handed on.
+        /// </summary>
+        public UpdateMonitor() : base(null) { }
+
         #region Properties
 
         /* ------------------------------------------------------------------ */

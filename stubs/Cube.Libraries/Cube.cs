@@ -1,0 +1,84 @@
+/* ------------------------------------------------------------------------- */
+// Stand-in for the maker's Cube library (namespace Cube): the members that this
+// repository calls, written from their callers.
+/* ------------------------------------------------------------------------- */
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Cube
+{
+    /// <summary>Version of the program, sent with the requests to the web service.</summary>
+    public class SoftwareVersion
+    {
+        public SoftwareVersion(Assembly assembly) : this(assembly.GetName().Version) { }
+        public SoftwareVersion(Version number) { Number = number; }
+        public Version Number { get; }
+        public override string ToString() => Number.ToString(3);
+    }
+
+    /// <summary>Event arguments that carry one value.</summary>
+    public class ValueEventArgs<T> : EventArgs
+    {
+        public ValueEventArgs(T value) { Value = value; }
+        public T Value { get; }
+    }
+
+    public delegate void ValueEventHandler<T>(object sender, ValueEventArgs<T> e);
+
+    /// <summary>Finished: the timer is not counting (new, stopped or run out).</summary>
+    public enum TimerState { Run, Finished }
+
+    public enum SchedulerState { Running, Stop }
+
+    /// <summary>
+    /// Timer that runs the subscribed actions once the time given to Start has passed, then
+    /// every Interval while Interval is positive.
+    /// </summary>
+    public class WakeableTimer : IDisposable
+    {
+        public WakeableTimer() { _timer = new Timer(s => Execute()); }
+
+        public TimerState State { get; private set; } = TimerState.Finished;
+        public TimeSpan Interval { get; set; }
+
+        public void Subscribe(Action action) => _subscriptions.Add(action);
+
+        public void Start(TimeSpan delay)
+        {
+            lock (_lock)
+            {
+                State = TimerState.Run;
+                _timer.Change(delay, Interval > TimeSpan.Zero ? Interval : Timeout.InfiniteTimeSpan);
+            }
+        }
+
+        public void Stop()
+        {
+            lock (_lock)
+            {
+                State = TimerState.Finished;
+                _timer.Change(Timeout.Infinite, Timeout.Infinite);
+            }
+        }
+
+        public void Dispose() => _timer.Dispose();
+
+        private void Execute()
+        {
+            lock (_lock) { if (Interval <= TimeSpan.Zero) State = TimerState.Finished; }
+            foreach (var action in _subscriptions) action();
+        }
+
+        private readonly object _lock = new object();
+        private readonly Timer _timer;
+        private readonly List<Action> _subscriptions = new List<Action>();
+    }
+
+    public static class Task35
+    {
+        public static Task Delay(TimeSpan delay) => Task.Delay(delay);
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Cube.Weather.Tests
+{
+    public class ConverterTests
+    {
+        public static HttpContent Data(string path) =>
+            new ByteArrayContent(File.ReadAllBytes(Path.Combine(ServerFixture.Root, path)));
+
+        [Fact]
+        public async Task ForecastConverter_DropsPastItemsOnlyWhenAsked()
+        {
+            var src = await new ForecastConverter(true).ConvertAsync(Data("weather/sketch/63.xml"));
+            Assert.Equal("http://localhost:58080/forecast/63.html", src.Url);
+            Assert.Equal(2, src.Items.Count);
+            var item = src.Items[0];
+            Assert.Equal(new DateTime(2099, 12, 31, 6, 0, 0), item.Begin);
+            Assert.Equal(Kind.Fair, item.Weather);
+            Assert.Equal(12.0, item.Temperature);
+            Assert.Equal(WindDirection.NorthEast, item.Direction);
+            Assert.Equal(WindSpeed.Medium, item.Speed);
+
+            var all = await new ForecastConverter(false).ConvertAsync(Data("weather/sketch/63.xml"));
+            Assert.Equal(3, all.Items.Count);
+        }
+
+        [Fact]
+        public async Task AnnouncementConverter_TakesDayAndHourIntoThisMonth()
+        {
+            var src = await new AnnouncementConverter().ConvertAsync(Data("weathertime/sketch/63.xml"));
+            Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 9, 0, 0), src.Time);
+            Assert.Equal("お知らせ", src.Title);
+            Assert.Equal(320, src.Width);
+        }
+
+        [Fact]
+        public async Task PromotionConverter_ReadsSkinsAndArticles()
+        {
+            var src = await new PromotionConverter().ConvertAsync(Data("pr.json"));
+            Assert.Equal("sketch", src.Skins[0].Name);
+            Assert.Equal("http://localhost:58080/skins/sketch.png", src.Skins[0].Url);
+            Assert.Equal("秋の特集", src.Articles.Single().Title);
+        }
+    }
+
+    public class NowcastNotifyTimerTests
+    {
+        private static Nowcast Rain(double mm) => new Nowcast { Rain = mm };
+
+        [Fact]
+        public void Value_PublishesOnDryToRainOnlyOnceWithinInterval()
+        {
+            var count = 0;
+            using (var timer = new NowcastNotifyTimer { IsEnabled = true, Interval = TimeSpan.FromMilliseconds(300) })
+            {
+                timer.Subscribe(() => ++count);
+                timer.Value = Rain(0);
+                timer.Value = Rain(0.5);
+                Assert.Equal(1, count);
+                timer.Value = Rain(1.2);
+                timer.Value = Rain(0);
+                timer.Value = Rain(0.3);
+                Assert.Equal(1, count);
+                Thread.Sleep(600);
+                timer.Value = Rain(0);
+                timer.Value = Rain(0.3);
+                Assert.Equal(2, count);
+            }
+        }
+
+        [Fact]
+        public void Value_PublishesNothingWhileDisabled()
+        {
+            var count = 0;
+            using (var timer = new NowcastNotifyTimer())
+            {
+                timer.Subscribe(() => ++count);
+                timer.Value = Rain(0.5);
+                Assert.Equal(0, count);
+            }
+        }
+    }
+}
