@@ -236,6 +236,23 @@ namespace Cube.Weather.Forms
 
         /* ----------------------------------------------------------------- */
         ///
+        /// Uri
+        ///
+        /// <summary>
+        /// 表示するページの URI を取得または設定します。
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden),
+        Browsable(false)]
+        public Uri Uri
+        {
+            get { return _uri; }
+            set { _uri = value; WebBrowser.Start(value); }
+        }
+
+        /* ----------------------------------------------------------------- */
+        ///
         /// IsBusy
         /// 
         /// <summary>
@@ -320,6 +337,9 @@ namespace Cube.Weather.Forms
         /* ----------------------------------------------------------------- */
         public void Show(NotifyItem item, Drawing::Point location)
         {
+            // A form still shown by an earlier call is hidden first, which cancels that call's
+            // timer, so it cannot hide this display.
+            Hide();
             // Set before ShowAsync so the page starts loading during the initial delay; a null
             // item is stored and then item.DisplayTime throws.
             Value = item;
@@ -472,6 +492,7 @@ namespace Cube.Weather.Forms
 
         #region Fields
         private NotifyItem _value;
+        private Uri _uri;
         private IContainer components;
         private WebControl WebBrowser;
         #endregion
