@@ -34,6 +34,7 @@ namespace Cube.Weather.App.Widget
         /// <param name="settings">Collection of application's properties.</param>
         ///
         /// <param name="forecast">Forecast monitor.</param>
+        /// <param name="announcement">Announcement monitor.</param>
         /// <param name="nowcast">Nowcast monitor.</param>
         /// <param name="promotion">Promotion monitor.</param>
         /// <param name="update">Update message.</param>
@@ -43,6 +44,7 @@ namespace Cube.Weather.App.Widget
         /* ----------------------------------------------------------------- */
         public ForecastViewModel(SettingsFolder settings,
             ForecastMonitor      forecast,
+            AnnouncementMonitor  announcement,
             NowcastMonitor       nowcast,
             PromotionMonitor     promotion,
             UpdateMonitor        update,
@@ -50,6 +52,7 @@ namespace Cube.Weather.App.Widget
         ) : base(settings)
         {
             Forecast      = forecast;
+            Announcement  = announcement;
             Nowcast       = nowcast;
             Promotion     = promotion;
             UpdateMessage = update;
@@ -238,7 +241,7 @@ namespace Cube.Weather.App.Widget
         /// Update
         /// 
         /// <summary>
-        /// Handles AnnouncementChanged event of the Forecast monitor.
+        /// Handles ResultChanged event of the Announcement monitor.
         /// </summary>
         /// 
         /// <param name="value">Announcement.</param>
@@ -394,7 +397,7 @@ namespace Cube.Weather.App.Widget
             Settings.User.PropertyChanged += (s, e) => Settings_PropertyChanged(s, e);
 
             Forecast.ResultChanged += (s, e) => Update(e.Value);
-            Forecast.AnnouncementChanged += (s, e) => Update(e.Value);
+            Announcement.ResultChanged += (s, e) => Update(e.Value);
             Nowcast.ResultChanged += (s, e) => Update(e.Value);
             Promotion.ResultChanged += (s, e) => Update(e.Value);
             UpdateMessage.ResultChanged += (s, e) => Update(e.Value);
@@ -445,6 +448,7 @@ namespace Cube.Weather.App.Widget
         }
 
         private ForecastMonitor  Forecast      { get; }
+        private AnnouncementMonitor Announcement { get; }
         private NowcastMonitor   Nowcast       { get; }
         private PromotionMonitor Promotion     { get; }
         private UpdateMonitor    UpdateMessage { get; }

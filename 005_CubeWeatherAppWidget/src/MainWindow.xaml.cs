@@ -3,8 +3,9 @@ using System.Diagnostics;
 using System.Windows;
 using Cube.Forms;
 using Cube.Log;
+using Cube.Weather.Forms;
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Cube.Weather.App.Widget
 {

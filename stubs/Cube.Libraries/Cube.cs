@@ -4,7 +4,9 @@
 /* ------------------------------------------------------------------------- */
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -80,5 +82,58 @@ namespace Cube
     public static class Task35
     {
         public static Task Delay(TimeSpan delay) => Task.Delay(delay);
+    }
+
+    /// <summary>
+    /// Makes this process the one that later starts of the program reach: a later start
+    /// finds it through Exists and Activate, and Activated fires here.
+    /// </summary>
+    public class Bootstrap : IDisposable
+    {
+        public Bootstrap(string name) { Name = name; }
+
+        public string Name { get; }
+        public event EventHandler Activated;
+
+        public bool Exists
+        {
+            get
+            {
+                if (!EventWaitHandle.TryOpenExisting(Name, out var handle)) return false;
+                handle.Dispose();
+                return true;
+            }
+        }
+
+        public void Activate()
+        {
+            using (var handle = EventWaitHandle.OpenExisting(Name)) handle.Set();
+        }
+
+        public void Register()
+        {
+            _handle = new EventWaitHandle(false, EventResetMode.AutoReset, Name);
+            _wait = ThreadPool.RegisterWaitForSingleObject(_handle,
+                (s, e) => Activated?.Invoke(this, EventArgs.Empty), null, Timeout.Infinite, false);
+        }
+
+        public void Dispose()
+        {
+            _wait?.Unregister(null);
+            _handle?.Dispose();
+        }
+
+        private EventWaitHandle _handle;
+        private RegisteredWaitHandle _wait;
+    }
+
+    /// <summary>Settings whose changes are raised as PropertyChanged.</summary>
+    [DataContract]
+    public class ObservableSettingsValue : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string name) =>
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
     }
 }

@@ -201,7 +201,7 @@ namespace Cube.Weather.App.Widget.Properties {
         }
         
         /// <summary>
-        ///   ({0}の風 {1} {2}) に類似しているローカライズされた文字列を検索します。
+        ///   ({0}の風 {1}) に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string WindFormat {
             get {

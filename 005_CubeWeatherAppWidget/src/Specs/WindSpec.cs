@@ -79,9 +79,9 @@ namespace Cube.Weather.App.Widget.Specs
             }
         }
         /// <summary>
-        /// Level1 is the starting speed until a forecast sets one.
+        /// Weak, the first speed, is the starting speed until a forecast sets one.
         /// </summary>
-        private WindSpeed _speed = WindSpeed.Level1;
+        private WindSpeed _speed = WindSpeed.Weak;
 
         /* ----------------------------------------------------------------- */
         ///

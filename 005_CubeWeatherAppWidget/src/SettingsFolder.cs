@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using Newtonsoft.Json;
+
+namespace Cube.Weather.App.Widget
+{
+    /* --------------------------------------------------------------------- */
+    ///
+    /// SettingsFolder
+    ///
+    /// <summary>
+    /// Provides functionality to load and save the user settings in a folder
+    /// under the user's application data, beside the promotion skins. The
+    /// file keeps the DataMember names, since the DataContract of the base
+    /// class makes Json.NET read them.
+    /// </summary>
+    ///
+    /* --------------------------------------------------------------------- */
+    public class SettingsFolder
+    {
+        public SettingsFolder() : this(Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+            "Cube.Weather.App.Widget")) { }
+
+        public SettingsFolder(string directory) { Directory = directory; }
+
+        /* ----------------------------------------------------------------- */
+        /// <summary>Gets the folder of the settings file.</summary>
+        /* ----------------------------------------------------------------- */
+        public string Directory { get; }
+
+        /* ----------------------------------------------------------------- */
+        /// <summary>Gets the folder that the promotion skins are saved in.</summary>
+        /* ----------------------------------------------------------------- */
+        public string Promotion => Path.Combine(Directory, "Promotion");
+
+        /* ----------------------------------------------------------------- */
+        /// <summary>Gets the user settings.</summary>
+        /* ----------------------------------------------------------------- */
+        public SettingsValue User { get; private set; } = new SettingsValue();
+
+        /* ----------------------------------------------------------------- */
+        /// <summary>
+        /// Gets the path of the background picture that User.Background (a
+        /// skin hash) names in the promotion folder; empty where none.
+        /// </summary>
+        /* ----------------------------------------------------------------- */
+        public string Background
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(User.Background)) return string.Empty;
+                var dest = Path.Combine(Promotion, User.Background);
+                return File.Exists(dest) ? dest : string.Empty;
+            }
+        }
+
+        /* ----------------------------------------------------------------- */
+        /// <summary>Loads the user settings, if they were saved.</summary>
+        /* ----------------------------------------------------------------- */
+        public void Load()
+        {
+            if (!File.Exists(FileName)) return;
+            User = JsonConvert.DeserializeObject<SettingsValue>(File.ReadAllText(FileName));
+        }
+
+        /* ----------------------------------------------------------------- */
+        /// <summary>Saves the user settings.</summary>
+        /* ----------------------------------------------------------------- */
+        public void Save()
+        {
+            System.IO.Directory.CreateDirectory(Directory);
+            File.WriteAllText(FileName, JsonConvert.SerializeObject(User, Formatting.Indented));
+        }
+
+        private string FileName => Path.Combine(Directory, "Settings.json");
+    }
+}
