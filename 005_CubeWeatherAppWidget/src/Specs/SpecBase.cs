@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading;
 using System.Windows.Input;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
@@ -92,7 +93,8 @@ namespace Cube.Weather.App.Widget.Specs
     ///
     /// <summary>
     /// Represents a button of the widget. A RelayCommand is told when
-    /// IsEnabled changes, since its CanExecute reads it.
+    /// IsEnabled changes, since its CanExecute reads it, on the thread that
+    /// created the spec: the buttons listening to it belong to that thread.
     /// </summary>
     ///
     /* --------------------------------------------------------------------- */
@@ -105,8 +107,9 @@ namespace Cube.Weather.App.Widget.Specs
             get { return _enabled; }
             set
             {
-                if (!Set(nameof(IsEnabled), ref _enabled, value)) return;
-                (Command as RelayCommand)?.RaiseCanExecuteChanged();
+                if (!Set(nameof(IsEnabled), ref _enabled, value) || !(Command is RelayCommand command)) return;
+                if (_context != null) _context.Post(e => command.RaiseCanExecuteChanged(), null);
+                else command.RaiseCanExecuteChanged();
             }
         }
         private bool _enabled = true;
@@ -117,5 +120,6 @@ namespace Cube.Weather.App.Widget.Specs
             set { Set(nameof(Command), ref _command, value); }
         }
         private ICommand _command;
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
     }
 }
