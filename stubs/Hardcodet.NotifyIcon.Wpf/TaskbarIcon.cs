@@ -42,8 +42,10 @@ namespace Hardcodet.Wpf.TaskbarNotification
             remove { RemoveHandler(TrayBalloonTipClosedEvent, value); }
         }
 
+        /// <summary>Shows the balloon; like the shell, shows none for an empty message.</summary>
         public void ShowBalloonTip(string title, string message, BalloonIcon symbol)
         {
+            if (string.IsNullOrEmpty(message)) return;
             _icon.Visible = true;
             _icon.ShowBalloonTip(10000, title, message, (Forms.ToolTipIcon)symbol);
         }
