@@ -22,6 +22,7 @@ namespace Hardcodet.Wpf.TaskbarNotification
             _icon.BalloonTipClosed += (s, e) => RaiseEvent(new RoutedEventArgs(TrayBalloonTipClosedEvent, this));
             Loaded += (s, e) => _icon.Visible = true;
             Unloaded += (s, e) => _icon.Visible = false;
+            Dispatcher.ShutdownStarted += (s, e) => Dispose();
         }
 
         public static readonly RoutedEvent TrayBalloonTipClickedEvent = EventManager.RegisterRoutedEvent(
