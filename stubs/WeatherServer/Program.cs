@@ -48,16 +48,18 @@ namespace WeatherServer
         {
             var path = GetPath(context.Request.Url.AbsolutePath, context.Request.QueryString);
             var file = path == null ? null : Path.GetFullPath(Path.Combine(_root, path));
+            var found = file != null && file.StartsWith(_root) && File.Exists(file);
             var response = context.Response;
-            if (file != null && file.StartsWith(_root) && File.Exists(file))
+            response.StatusCode = found ? 200 : 404;
+            // Logged before the answer, so the line stands when the client has it.
+            Log.WriteLine($"{context.Request.HttpMethod} {context.Request.Url.PathAndQuery} {response.StatusCode}");
+            if (found)
             {
                 var data = File.ReadAllBytes(file);
                 response.ContentType = GetContentType(file);
                 response.ContentLength64 = data.Length;
                 response.OutputStream.Write(data, 0, data.Length);
             }
-            else response.StatusCode = 404;
-            Log.WriteLine($"{context.Request.HttpMethod} {context.Request.Url.PathAndQuery} {response.StatusCode}");
             response.Close();
         }
 
