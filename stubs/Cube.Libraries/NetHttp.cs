@@ -137,16 +137,20 @@ namespace Cube.Net.Http
         {
             for (var i = 0; i < RetryCount && State == SchedulerState.Running; ++i)
             {
+                TValue value;
                 try
                 {
-                    TValue value;
                     using (var http = ClientFactory.Create(Timeout)) value = await http.GetAsync(GetRequestUri(), _converter);
-                    if (value != null) Publish(value);
-                    return;
                 }
-                catch (Exception err) { this.LogWarn(err.Message, err); }
-                ++FailedCount;
-                await Task.Delay(RetryInterval);
+                catch (Exception err)
+                {
+                    this.LogWarn(err.Message, err);
+                    ++FailedCount;
+                    await Task.Delay(RetryInterval);
+                    continue;
+                }
+                if (value != null) Publish(value);
+                return;
             }
         }
 
