@@ -13,14 +13,15 @@ namespace Cube.Weather.Tests
 
         public ServerFixture()
         {
-            _server = new WeatherServer.Server(Root) { Log = TextWriter.Synchronized(_log) };
+            _writer = TextWriter.Synchronized(_log);
+            _server = new WeatherServer.Server(Root) { Log = _writer };
             _server.Start();
         }
 
         /// <summary>The request lines logged since the last call.</summary>
         public string[] TakeRequests()
         {
-            lock (_log)
+            lock (_writer)
             {
                 var dest = _log.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                 _log.GetStringBuilder().Clear();
@@ -32,7 +33,7 @@ namespace Cube.Weather.Tests
         public string WaitForRequest(string part)
         {
             string dest = null;
-            Eventually(() => (dest = _log.ToString().Split('\n').FirstOrDefault(e => e.Contains(part))) != null);
+            Eventually(() => (dest = Read().Split('\n').FirstOrDefault(e => e.Contains(part))) != null);
             return dest.Trim();
         }
 
@@ -62,7 +63,11 @@ namespace Cube.Weather.Tests
             finally { src.ResultChanged -= handler; }
         }
 
+        /// <summary>The log so far; the synchronized writer locks itself while it writes.</summary>
+        private string Read() { lock (_writer) return _log.ToString(); }
+
         private readonly StringWriter _log = new StringWriter();
+        private readonly TextWriter _writer;
         private readonly WeatherServer.Server _server;
     }
 
