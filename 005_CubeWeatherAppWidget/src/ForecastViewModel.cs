@@ -170,6 +170,7 @@ namespace Cube.Weather.App.Widget
                     // Same "D3" format as at start; for example, code 7 becomes "007".
                     Spec.Area.Value = Settings.User.ForecastAreaCode.ToString("D3");
                     Forecast.Area = Area.ForecastAreas.Find(Settings.User.ForecastAreaCode);
+                    Announcement.Area = Forecast.Area;
                     break;
                 case nameof(Settings.User.NowcastAreaCode):
                     Nowcast.Area = Area.NowcastAreas.Find(Settings.User.NowcastAreaCode);
