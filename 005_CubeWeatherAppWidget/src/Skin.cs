@@ -15,6 +15,6 @@ namespace Cube.Weather.App.Widget
 
         public string Name { get; }
 
-        public static Skin Sketch { get; } = new Skin("Sketch");
+        public static Skin Sketch { get; } = new Skin("sketch");
     }
 }
