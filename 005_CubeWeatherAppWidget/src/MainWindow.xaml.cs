@@ -135,6 +135,22 @@ namespace Cube.Weather.App.Widget
 
         /* ----------------------------------------------------------------- */
         ///
+        /// Command_Click
+        ///
+        /// <summary>
+        /// Invokes the application's command that the Tag of the clicked
+        /// menu item names.
+        /// </summary>
+        ///
+        /// <param name="sender">Source of the event.</param>
+        /// <param name="e">Event arguments.</param>
+        ///
+        /* ----------------------------------------------------------------- */
+        private void Command_Click(object sender, RoutedEventArgs e) =>
+            Execute(new CommandMessage((sender as FrameworkElement)?.Tag as string));
+
+        /* ----------------------------------------------------------------- */
+        ///
         /// ShowSettings
         ///
         /// <summary>

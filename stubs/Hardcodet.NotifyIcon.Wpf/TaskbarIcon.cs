@@ -20,6 +20,10 @@ namespace Hardcodet.Wpf.TaskbarNotification
         {
             _icon.BalloonTipClicked += (s, e) => RaiseEvent(new RoutedEventArgs(TrayBalloonTipClickedEvent, this));
             _icon.BalloonTipClosed += (s, e) => RaiseEvent(new RoutedEventArgs(TrayBalloonTipClosedEvent, this));
+            _icon.MouseUp += (s, e) =>
+            {
+                if (e.Button == Forms.MouseButtons.Right && ContextMenu != null) ContextMenu.IsOpen = true;
+            };
             Loaded += (s, e) => _icon.Visible = true;
             Unloaded += (s, e) => _icon.Visible = false;
             Dispatcher.ShutdownStarted += (s, e) => Dispose();
