@@ -3,7 +3,7 @@
 // http://{ServerDomain}/. It answers each request with a file of the data
 // folder, logs the request line and answers 404 for what the folder lacks:
 //   /nowcast_xml.php?skin=S&point=P  ->  nowcast/S/P.xml
-//   /pr.php?area=A                   ->  pr.json
+//   /pr.php?area=A                   ->  pr/A.json
 //   /update.php                      ->  update.txt (version, URI, text)
 //   any other path                   ->  the file of that path
 /* ------------------------------------------------------------------------- */
@@ -17,10 +17,10 @@ namespace WeatherServer
 {
     public class Server : IDisposable
     {
-        public Server(string root, string prefix = "http://localhost:58080/")
+        public Server(string root)
         {
             _root = Path.GetFullPath(root);
-            _listener.Prefixes.Add(prefix);
+            _listener.Prefixes.Add("http://localhost:58080/");
         }
 
         public void Start()
@@ -70,7 +70,9 @@ namespace WeatherServer
                 case "/nowcast_xml.php":
                     if (query["skin"] == null || query["point"] == null) return null;
                     return Path.Combine("nowcast", query["skin"], query["point"] + ".xml");
-                case "/pr.php":     return "pr.json";
+                case "/pr.php":
+                    if (query["area"] == null) return null;
+                    return Path.Combine("pr", query["area"] + ".json");
                 case "/update.php": return "update.txt";
                 default:            return Uri.UnescapeDataString(path).TrimStart('/');
             }
