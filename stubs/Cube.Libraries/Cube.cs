@@ -88,7 +88,7 @@ namespace Cube
     /// Makes this process the one that later starts of the program reach: a later start
     /// finds it through Exists and Activate, and Activated fires here.
     /// </summary>
-    public class Bootstrap : IDisposable
+    public class Bootstrap
     {
         public Bootstrap(string name) { Name = name; }
 
@@ -115,12 +115,6 @@ namespace Cube
             _handle = new EventWaitHandle(false, EventResetMode.AutoReset, Name);
             _wait = ThreadPool.RegisterWaitForSingleObject(_handle,
                 (s, e) => Activated?.Invoke(this, EventArgs.Empty), null, Timeout.Infinite, false);
-        }
-
-        public void Dispose()
-        {
-            _wait?.Unregister(null);
-            _handle?.Dispose();
         }
 
         private EventWaitHandle _handle;
