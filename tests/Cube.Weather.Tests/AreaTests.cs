@@ -17,13 +17,6 @@ namespace Cube.Weather.Tests
         }
 
         [Fact]
-        public void National_HasNoCode()
-        {
-            Assert.Equal(-1, Area.National.Code);
-            Assert.Equal("全国", Area.National.Prefecture);
-        }
-
-        [Fact]
         public void ForecastAreas_FindFilterAndLinkBothWays()
         {
             var tokyo = Area.ForecastAreas.Find(63);

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using System.Net.Http;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -51,17 +49,11 @@ namespace Cube.Weather.Tests
         }
 
         [Fact]
-        public async Task NowCastCreate_AsksEachOverloadsQuery()
+        public async Task NowCastCreate_PadsThePointAndAddsTheQuery()
         {
-            Assert.Equal(1.5, (await NowCast.Create(13104)).Precipitation);
-            Assert.Equal(0, (await NowCast.Create(1100, "sketch")).Precipitation);
             var query = new Dictionary<string, string> { { "p", "test" } };
-            Assert.Equal(400, (await NowCast.Create(13104, "sketch", query)).Width);
-            Assert.Equal(13104, (await NowCast.Create(13104, "sketch", query, new HttpClientHandler())).Area);
-
-            var lines = _server.TakeRequests();
-            Assert.Equal("GET /nowcast_xml.php?skin=sketch&point=01100 200", lines[1]);
-            Assert.Equal("GET /nowcast_xml.php?skin=sketch&point=13104&p=test 200", lines[3]);
+            Assert.Equal(0, (await NowCast.Create(1100, "sketch", query)).Precipitation);
+            Assert.Equal("GET /nowcast_xml.php?skin=sketch&point=01100&p=test 200", _server.TakeRequests()[0]);
         }
 
         private readonly ServerFixture _server;

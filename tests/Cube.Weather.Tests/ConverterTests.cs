@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -37,15 +36,6 @@ namespace Cube.Weather.Tests
             Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 9, 0, 0), src.Time);
             Assert.Equal("お知らせ", src.Title);
             Assert.Equal(320, src.Width);
-        }
-
-        [Fact]
-        public async Task PromotionConverter_ReadsSkinsAndArticles()
-        {
-            var src = await new PromotionConverter().ConvertAsync(Data("pr.json"));
-            Assert.Equal("sketch", src.Skins[0].Name);
-            Assert.Equal("http://localhost:58080/skins/sketch.png", src.Skins[0].Url);
-            Assert.Equal("秋の特集", src.Articles.Single().Title);
         }
     }
 

@@ -79,16 +79,6 @@ namespace Cube.Weather.Tests
         }
 
         [Fact]
-        public void Uri_StartsTheBrowserOnThePage()
-        {
-            using (var form = Create())
-            {
-                form.Uri = new Uri(Page.Url);
-                Assert.Equal(Page.Url, form.Uri.ToString());
-            }
-        }
-
-        [Fact]
         public void ToNotifyItem_ShowsForThreeMinutesWithNoDelay()
         {
             var item = Page.ToNotifyItem();

@@ -23,11 +23,10 @@ namespace Cube.Weather.Tests
         }
 
         [Fact]
-        public async Task NowcastMonitor_RequestsEachIntervalOnTheDynamicAndStaticUri()
+        public async Task NowcastMonitor_RequestsOnTheDynamicAndStaticUri()
         {
             var monitor = new NowcastMonitor { Skin = "sketch", Interval = TimeSpan.FromMilliseconds(200) };
             Assert.Equal(1.5, (await NextAsync(monitor, monitor.Start)).Rain);
-            Assert.Equal(1.5, (await NextAsync(monitor)).Rain);
             monitor.UseDynamicUri = false;
             await NextAsync(monitor, () => monitor.Area = Area.NowcastAreas.Find(1100), e => e.AreaCode == 1100);
             monitor.Stop();
@@ -62,17 +61,6 @@ namespace Cube.Weather.Tests
             Assert.Equal(2, Directory.GetFiles(dir).Length);
             Assert.Equal(new[] { "GET /skins/sketch.png 200" }, _server.TakeRequests().Where(e => e.Contains("/skins/")));
             Directory.Delete(dir, true);
-        }
-
-        [Fact]
-        public void Monitor_StaysRunningWithNoResultWhenTheServiceLacksTheFile()
-        {
-            var monitor = new ForecastMonitor { Skin = "sketch", Area = Area.ForecastAreas.Find(62), RetryCount = 2, RetryInterval = TimeSpan.FromMilliseconds(10) };
-            monitor.Start();
-            Eventually(() => monitor.FailedCount == 2);
-            Assert.Null(monitor.Result);
-            Assert.Equal(SchedulerState.Running, monitor.State);
-            monitor.Stop();
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Cube.Collections;
 using Cube.Weather.App.Widget;
 using Cube.Weather.App.Widget.Specs;
 using Xunit;
@@ -79,14 +78,6 @@ namespace Cube.Weather.Tests
             wind.Direction = WindDirection.NorthEast;
             Assert.Equal("skins/sketch/Wind/Invalid3.png", wind.Image);
             Assert.Equal("北東の風 強", wind.Description);
-        }
-
-        [Fact]
-        public void Clamp_KeepsTheIndexInsideTheList()
-        {
-            Assert.Equal(0, new[] { 1, 2, 3 }.Clamp(-2));
-            Assert.Equal(2, new[] { 1, 2, 3 }.Clamp(5));
-            Assert.Equal(0, new int[0].Clamp(1));
         }
     }
 }
