@@ -11,6 +11,24 @@ namespace Cube.Weather.App.Widget
     /* --------------------------------------------------------------------- */
     public class NowcastMessage
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// NowcastMessage
+        ///
+        /// <summary>
+        /// Initializes a new instance of the NowcastMessage class with the
+        /// specified page, position and size.
+        /// </summary>
+        ///
+        /// <param name="url">URL of the nowcast page.</param>
+        /// <param name="x">X-coordinate of the window.</param>
+        /// <param name="y">Y-coordinate of the window.</param>
+        /// <param name="width">Width of the window.</param>
+        /// <param name="height">Height of the window.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public NowcastMessage(string url, int x, int y, int width, int height)
         {
             Url    = url;
@@ -20,11 +38,66 @@ namespace Cube.Weather.App.Widget
             Height = height;
         }
 
+        #endregion
+
+        #region Properties
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Url
+        ///
+        /// <summary>
+        /// Gets the URL of the nowcast page.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public string Url { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// X
+        ///
+        /// <summary>
+        /// Gets the x-coordinate of the window.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public int X { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Y
+        ///
+        /// <summary>
+        /// Gets the y-coordinate of the window.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public int Y { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Width
+        ///
+        /// <summary>
+        /// Gets the width of the window.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public int Width { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Height
+        ///
+        /// <summary>
+        /// Gets the height of the window.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public int Height { get; }
+
+        #endregion
     }
 
     /* --------------------------------------------------------------------- */
@@ -38,6 +111,22 @@ namespace Cube.Weather.App.Widget
     /* --------------------------------------------------------------------- */
     public class TasktrayMessage<T>
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// TasktrayMessage
+        ///
+        /// <summary>
+        /// Initializes a new instance of the TasktrayMessage class with the
+        /// specified content, title and notification.
+        /// </summary>
+        ///
+        /// <param name="content">Content that a click on the balloon acts on.</param>
+        /// <param name="title">Title of the balloon.</param>
+        /// <param name="notification">Text of the balloon.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public TasktrayMessage(T content, string title, string notification)
         {
             Content      = content;
@@ -45,9 +134,44 @@ namespace Cube.Weather.App.Widget
             Notification = notification;
         }
 
+        #endregion
+
+        #region Properties
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Content
+        ///
+        /// <summary>
+        /// Gets the content that a click on the balloon acts on.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public T Content { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Title
+        ///
+        /// <summary>
+        /// Gets the title of the balloon.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public string Title { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Notification
+        ///
+        /// <summary>
+        /// Gets the text of the balloon.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public string Notification { get; }
+
+        #endregion
     }
 
     /* --------------------------------------------------------------------- */
@@ -61,7 +185,37 @@ namespace Cube.Weather.App.Widget
     /* --------------------------------------------------------------------- */
     public class CommandMessage
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// CommandMessage
+        ///
+        /// <summary>
+        /// Initializes a new instance of the CommandMessage class with the
+        /// specified command.
+        /// </summary>
+        ///
+        /// <param name="command">Name of the command.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public CommandMessage(string command) { Command = command; }
+
+        #endregion
+
+        #region Properties
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Command
+        ///
+        /// <summary>
+        /// Gets the name of the command.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public string Command { get; }
+
+        #endregion
     }
 }

@@ -18,32 +18,82 @@ namespace Cube.Weather.App.Widget
     /* --------------------------------------------------------------------- */
     public class SettingsFolder
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// SettingsFolder
+        ///
+        /// <summary>
+        /// Initializes a new instance of the SettingsFolder class with the
+        /// folder of this application under the user's application data.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public SettingsFolder() : this(Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
             "Cube.Weather.App.Widget")) { }
 
+        /* ----------------------------------------------------------------- */
+        ///
+        /// SettingsFolder
+        ///
+        /// <summary>
+        /// Initializes a new instance of the SettingsFolder class with the
+        /// specified folder.
+        /// </summary>
+        ///
+        /// <param name="directory">Folder of the settings file.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public SettingsFolder(string directory) { Directory = directory; }
 
+        #endregion
+
+        #region Properties
+
         /* ----------------------------------------------------------------- */
-        /// <summary>Gets the folder of the settings file.</summary>
+        ///
+        /// Directory
+        ///
+        /// <summary>
+        /// Gets the folder of the settings file.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public string Directory { get; }
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Gets the folder that the promotion skins are saved in.</summary>
+        ///
+        /// Promotion
+        ///
+        /// <summary>
+        /// Gets the folder that the promotion skins are saved in.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public string Promotion => Path.Combine(Directory, "Promotion");
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Gets the user settings.</summary>
+        ///
+        /// User
+        ///
+        /// <summary>
+        /// Gets the user settings.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public SettingsValue User { get; private set; } = new SettingsValue();
 
         /* ----------------------------------------------------------------- */
+        ///
+        /// Background
+        ///
         /// <summary>
         /// Gets the path of the background picture that User.Background (a
         /// skin hash) names in the promotion folder; empty where none.
         /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public string Background
         {
@@ -55,8 +105,18 @@ namespace Cube.Weather.App.Widget
             }
         }
 
+        #endregion
+
+        #region Methods
+
         /* ----------------------------------------------------------------- */
-        /// <summary>Loads the user settings, if they were saved.</summary>
+        ///
+        /// Load
+        ///
+        /// <summary>
+        /// Loads the user settings, if they were saved.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public void Load()
         {
@@ -65,7 +125,13 @@ namespace Cube.Weather.App.Widget
         }
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Saves the user settings.</summary>
+        ///
+        /// Save
+        ///
+        /// <summary>
+        /// Saves the user settings.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public void Save()
         {
@@ -73,6 +139,21 @@ namespace Cube.Weather.App.Widget
             File.WriteAllText(FileName, JsonConvert.SerializeObject(User, Formatting.Indented));
         }
 
+        #endregion
+
+        #region Implementations
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// FileName
+        ///
+        /// <summary>
+        /// Gets the path of the settings file.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         private string FileName => Path.Combine(Directory, "Settings.json");
+
+        #endregion
     }
 }

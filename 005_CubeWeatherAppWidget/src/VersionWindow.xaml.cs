@@ -14,6 +14,17 @@ namespace Cube.Weather.App.Widget
     /* --------------------------------------------------------------------- */
     public partial class VersionWindow : Window
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// VersionWindow
+        ///
+        /// <summary>
+        /// Initializes a new instance of the VersionWindow class.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public VersionWindow()
         {
             InitializeComponent();
@@ -21,5 +32,7 @@ namespace Cube.Weather.App.Widget
             ProductName.Text    = assembly.GetName().Name;
             ProductVersion.Text = $"Version {new SoftwareVersion(assembly)}";
         }
+
+        #endregion
     }
 }

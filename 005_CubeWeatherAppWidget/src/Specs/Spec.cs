@@ -20,6 +20,20 @@ namespace Cube.Weather.App.Widget.Specs
     /* --------------------------------------------------------------------- */
     public class Spec : ObservableObject
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Spec
+        ///
+        /// <summary>
+        /// Initializes a new instance of the Spec class with the specified
+        /// skin name.
+        /// </summary>
+        ///
+        /// <param name="skin">Name of the skin.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public Spec(string skin)
         {
             var root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins");
@@ -39,25 +53,172 @@ namespace Cube.Weather.App.Widget.Specs
             _background = Path.Combine(root, skin ?? string.Empty, "Background.png");
         }
 
+        #endregion
+
         #region Properties
 
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Area
+        ///
+        /// <summary>
+        /// Gets the spec of the forecast area.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public ValueSpec<string> Area { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Weather
+        ///
+        /// <summary>
+        /// Gets the spec of the weather.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public ValueSpec<Kind> Weather { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Temperature
+        ///
+        /// <summary>
+        /// Gets the spec of the temperature.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public ValueSpec<double> Temperature { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Probability
+        ///
+        /// <summary>
+        /// Gets the spec of the probability of precipitation.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public ValueSpec<double> Probability { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Time
+        ///
+        /// <summary>
+        /// Gets the spec of the time that the forecast begins.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public DateTimeSpec Time { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Wind
+        ///
+        /// <summary>
+        /// Gets the spec of the wind.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public WindSpec Wind { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Clock
+        ///
+        /// <summary>
+        /// Gets the spec of the clock.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public ClockSpec Clock { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Back
+        ///
+        /// <summary>
+        /// Gets the spec of the button that shows the previous forecast.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public CommandSpec Back { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Forward
+        ///
+        /// <summary>
+        /// Gets the spec of the button that shows the next forecast.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public CommandSpec Forward { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Close
+        ///
+        /// <summary>
+        /// Gets the spec of the button that closes the main window.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public CommandSpec Close { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Nowcast
+        ///
+        /// <summary>
+        /// Gets the spec of the button that shows the nowcast.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public CommandSpec Nowcast { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Settings
+        ///
+        /// <summary>
+        /// Gets the spec of the button that shows the settings window.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public CommandSpec Settings { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Width
+        ///
+        /// <summary>
+        /// Gets the width of the main window.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public int Width => 240;
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Height
+        ///
+        /// <summary>
+        /// Gets the height of the main window.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public int Height => 200;
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Gets or sets the skin name of every spec.</summary>
+        ///
+        /// Name
+        ///
+        /// <summary>
+        /// Gets or sets the skin name of every spec.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public string Name
         {
@@ -71,7 +232,13 @@ namespace Cube.Weather.App.Widget.Specs
         private string _name;
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Gets or sets the path of the background picture.</summary>
+        ///
+        /// Background
+        ///
+        /// <summary>
+        /// Gets or sets the path of the background picture.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public string Background
         {
@@ -81,7 +248,13 @@ namespace Cube.Weather.App.Widget.Specs
         private string _background;
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Gets the articles of the promotion for the view.</summary>
+        ///
+        /// Articles
+        ///
+        /// <summary>
+        /// Gets the articles of the promotion for the view.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public IList<Promotion.Article> Articles
         {
@@ -95,10 +268,17 @@ namespace Cube.Weather.App.Widget.Specs
         #region Methods
 
         /* ----------------------------------------------------------------- */
+        ///
+        /// Update
+        ///
         /// <summary>
         /// Shows the forecast item at the index, clamped into the items (-1
         /// is the first), and enables Back and Forward where they can move.
         /// </summary>
+        ///
+        /// <param name="value">Forecast result.</param>
+        /// <param name="index">Index of the forecast item.</param>
+        ///
         /* ----------------------------------------------------------------- */
         public void Update(Forecast value, int index)
         {
@@ -117,12 +297,28 @@ namespace Cube.Weather.App.Widget.Specs
         }
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Enables the Nowcast button where the nowcast has a page.</summary>
+        ///
+        /// Update
+        ///
+        /// <summary>
+        /// Enables the Nowcast button where the nowcast has a page.
+        /// </summary>
+        ///
+        /// <param name="value">Nowcast result.</param>
+        ///
         /* ----------------------------------------------------------------- */
         public void Update(Nowcast value) => Nowcast.IsEnabled = !string.IsNullOrEmpty(value?.Url);
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Sets the articles of the promotion for the view.</summary>
+        ///
+        /// UpdateAsync
+        ///
+        /// <summary>
+        /// Sets the articles of the promotion for the view.
+        /// </summary>
+        ///
+        /// <param name="value">Promotion result.</param>
+        ///
         /* ----------------------------------------------------------------- */
         public Task UpdateAsync(Promotion value)
         {
@@ -132,9 +328,22 @@ namespace Cube.Weather.App.Widget.Specs
 
         #endregion
 
+        #region Implementations
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// All
+        ///
+        /// <summary>
+        /// Gets every spec of the bundle.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         private IEnumerable<SpecBase> All => new SpecBase[]
         {
             Area, Weather, Temperature, Probability, Time, Wind, Clock, Back, Forward, Close, Nowcast, Settings
         };
+
+        #endregion
     }
 }

@@ -18,6 +18,22 @@ namespace Cube.Weather.App.Widget.Specs
     /* --------------------------------------------------------------------- */
     public class SpecBase : ObservableObject
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// SpecBase
+        ///
+        /// <summary>
+        /// Initializes a new instance of the SpecBase class with the
+        /// specified folders.
+        /// </summary>
+        ///
+        /// <param name="root">Folder that holds the skins.</param>
+        /// <param name="name">Name of the skin.</param>
+        /// <param name="category">Name of the category folder.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public SpecBase(string root, string name, string category)
         {
             Root     = root;
@@ -25,14 +41,41 @@ namespace Cube.Weather.App.Widget.Specs
             _name    = name;
         }
 
+        #endregion
+
+        #region Properties
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Root
+        ///
+        /// <summary>
+        /// Gets the folder that holds the skins.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public string Root { get; }
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Category
+        ///
+        /// <summary>
+        /// Gets the name of the category folder in the skin.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public string Category { get; }
 
         /* ----------------------------------------------------------------- */
+        ///
+        /// Name
+        ///
         /// <summary>
         /// Gets or sets the skin name. Every property that depends on the
         /// skin's folder is raised as changed.
         /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public string Name
         {
@@ -47,9 +90,17 @@ namespace Cube.Weather.App.Widget.Specs
         private string _name;
 
         /* ----------------------------------------------------------------- */
-        /// <summary>Gets the skin's folder for the category.</summary>
+        ///
+        /// Directory
+        ///
+        /// <summary>
+        /// Gets the skin's folder for the category.
+        /// </summary>
+        ///
         /* ----------------------------------------------------------------- */
         public string Directory => Path.Combine(Root, Name ?? string.Empty, Category);
+
+        #endregion
     }
 
     /* --------------------------------------------------------------------- */
@@ -63,14 +114,45 @@ namespace Cube.Weather.App.Widget.Specs
     /* --------------------------------------------------------------------- */
     public class ValueSpec<T> : SpecBase
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// ValueSpec
+        ///
+        /// <summary>
+        /// Initializes a new instance of the ValueSpec class with the
+        /// specified folders.
+        /// </summary>
+        ///
+        /// <param name="root">Folder that holds the skins.</param>
+        /// <param name="name">Name of the skin.</param>
+        /// <param name="category">Name of the category folder.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public ValueSpec(string root, string name, string category) : base(root, name, category) { }
 
+        #endregion
+
+        #region Properties
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Value
+        ///
+        /// <summary>
+        /// Gets or sets the value to show.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public T Value
         {
             get { return _value; }
             set { Set(nameof(Value), ref _value, value); }
         }
         private T _value;
+
+        #endregion
     }
 
     /* --------------------------------------------------------------------- */
@@ -84,7 +166,25 @@ namespace Cube.Weather.App.Widget.Specs
     /* --------------------------------------------------------------------- */
     public class DateTimeSpec : ValueSpec<System.DateTime>
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// DateTimeSpec
+        ///
+        /// <summary>
+        /// Initializes a new instance of the DateTimeSpec class with the
+        /// specified folders.
+        /// </summary>
+        ///
+        /// <param name="root">Folder that holds the skins.</param>
+        /// <param name="name">Name of the skin.</param>
+        /// <param name="category">Name of the category folder.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public DateTimeSpec(string root, string name, string category) : base(root, name, category) { }
+
+        #endregion
     }
 
     /* --------------------------------------------------------------------- */
@@ -100,8 +200,37 @@ namespace Cube.Weather.App.Widget.Specs
     /* --------------------------------------------------------------------- */
     public class CommandSpec : SpecBase
     {
+        #region Constructors
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// CommandSpec
+        ///
+        /// <summary>
+        /// Initializes a new instance of the CommandSpec class with the
+        /// specified folders.
+        /// </summary>
+        ///
+        /// <param name="root">Folder that holds the skins.</param>
+        /// <param name="name">Name of the skin.</param>
+        /// <param name="category">Name of the category folder.</param>
+        ///
+        /* ----------------------------------------------------------------- */
         public CommandSpec(string root, string name, string category) : base(root, name, category) { }
 
+        #endregion
+
+        #region Properties
+
+        /* ----------------------------------------------------------------- */
+        ///
+        /// IsEnabled
+        ///
+        /// <summary>
+        /// Gets or sets a value indicating whether the button is enabled.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public bool IsEnabled
         {
             get { return _enabled; }
@@ -114,12 +243,26 @@ namespace Cube.Weather.App.Widget.Specs
         }
         private bool _enabled = true;
 
+        /* ----------------------------------------------------------------- */
+        ///
+        /// Command
+        ///
+        /// <summary>
+        /// Gets or sets the command that the button invokes.
+        /// </summary>
+        ///
+        /* ----------------------------------------------------------------- */
         public ICommand Command
         {
             get { return _command; }
             set { Set(nameof(Command), ref _command, value); }
         }
         private ICommand _command;
+
+        #endregion
+
+        #region Fields
         private readonly SynchronizationContext _context = SynchronizationContext.Current;
+        #endregion
     }
 }
