@@ -39,12 +39,12 @@ namespace Cube.Weather
             if (xml == null) return null;
 
             var day = DateTime.Today;
-            // Only the day and hour are parsed from the announced time. Year and month come from
-            // today, and the minute and second are always zero because DateTime.Today is midnight.
-            // For example, "0514" read in March gives 5 March 14:00:00. A day that does not exist
-            // in the current month makes the DateTime constructor throw
-            // ArgumentOutOfRangeException.
+            // Only the day and hour are parsed from the announced time. Year and month are those
+            // of the latest date up to today that has that day, and the minute and second are
+            // always zero because DateTime.Today is midnight. For example, "0514" read on 20 March
+            // gives 5 March 14:00:00, and "3109" read on 1 March gives 31 January 9:00:00.
             var time = xml.Time.ToLocalTime("ddHH");
+            while (day.Day != time.Day) day = day.AddDays(-1);
 
             return new Announcement
             {

@@ -13,7 +13,7 @@ namespace Cube.Weather.Tests
             new ByteArrayContent(File.ReadAllBytes(Path.Combine(ServerFixture.Root, path)));
 
         [Fact]
-        public async Task ForecastConverter_DropsPastItemsOnlyWhenAsked()
+        public async Task ForecastConverter_DropsPastItemsOnlyWhenAskedAndReadsUndefinedCodesAsUnknown()
         {
             var src = await new ForecastConverter(true).ConvertAsync(Data("weather/sketch/63.xml"));
             Assert.Equal("http://localhost:58080/forecast/63.html", src.Url);
@@ -27,15 +27,24 @@ namespace Cube.Weather.Tests
 
             var all = await new ForecastConverter(false).ConvertAsync(Data("weather/sketch/63.xml"));
             Assert.Equal(3, all.Items.Count);
+            Assert.Equal(Kind.Unknown, all.Items[0].Weather);
+            Assert.Equal(WindDirection.Unknown, all.Items[0].Direction);
+            Assert.Equal(WindSpeed.Unknown, all.Items[0].Speed);
         }
 
         [Fact]
-        public async Task AnnouncementConverter_TakesDayAndHourIntoThisMonth()
+        public async Task AnnouncementConverter_TakesDayAndHourIntoTheLatestMonthThatHasTheDay()
         {
             var src = await new AnnouncementConverter().ConvertAsync(Data("weathertime/sketch/63.xml"));
             Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 9, 0, 0), src.Time);
             Assert.Equal("お知らせ", src.Title);
             Assert.Equal(320, src.Width);
+
+            // A day later than today's was stamped in an earlier month.
+            var xml = File.ReadAllText(Path.Combine(ServerFixture.Root, "weathertime/sketch/63.xml"));
+            var late = await new AnnouncementConverter().ConvertAsync(new StringContent(xml.Replace("0109", "3109")));
+            Assert.Equal(31, late.Time.Day);
+            Assert.InRange(late.Time.Date, DateTime.Today.AddMonths(-2), DateTime.Today);
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Cube.Weather.Conversions
 {
@@ -55,7 +56,7 @@ namespace Cube.Weather.Conversions
         public static double ToDouble(this string s)
         {
             if (string.IsNullOrEmpty(s)) return 0.0;
-            try { return double.Parse(s); }
+            try { return double.Parse(s, CultureInfo.InvariantCulture); }
             catch { return 0.0; }
         }
 
@@ -74,7 +75,7 @@ namespace Cube.Weather.Conversions
         {
             var result = ToInt(s);
             if (result < 0) return Kind.Unknown;
-            try { return (Kind)result; }
+            try { return Enum.IsDefined(typeof(Kind), result) ? (Kind)result : Kind.Unknown; }
             catch { return Kind.Unknown; }
         }
 
@@ -93,7 +94,7 @@ namespace Cube.Weather.Conversions
         {
             var result = ToInt(s);
             if (result < 0) return WindDirection.Unknown;
-            try { return (WindDirection)result; }
+            try { return Enum.IsDefined(typeof(WindDirection), result) ? (WindDirection)result : WindDirection.Unknown; }
             catch { return WindDirection.Unknown; }
         }
 
@@ -112,7 +113,7 @@ namespace Cube.Weather.Conversions
         {
             var result = ToInt(s);
             if (result < 0) return WindSpeed.Unknown;
-            try { return (WindSpeed)result; }
+            try { return Enum.IsDefined(typeof(WindSpeed), result) ? (WindSpeed)result : WindSpeed.Unknown; }
             catch { return WindSpeed.Unknown; }
         }
     }
