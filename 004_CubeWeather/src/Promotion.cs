@@ -47,7 +47,7 @@ namespace Cube.Weather
             /// </summary>
             ///
             /* ------------------------------------------------------------- */
-            [DataMember(Name = "title")]
+            [DataMember(Name = "url")]
             public string Url { get; set; }
 
             /* ------------------------------------------------------------- */

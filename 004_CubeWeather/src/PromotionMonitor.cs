@@ -95,13 +95,13 @@ namespace Cube.Weather
         /* ----------------------------------------------------------------- */
         private async Task DownloadAsync(Promotion src)
         {
-            if (src == null) return;
+            if (src?.Skins == null) return;
 
             foreach (var e in src.Skins)
             {
                 try
                 {
-                    var hash = e.Hash.ToLower();
+                    var hash = e.Hash?.ToLower();
 
                     if (string.IsNullOrEmpty(hash))
                     {
@@ -133,6 +133,7 @@ namespace Cube.Weather
         private async Task DownloadAsync(string url, string dest)
         {
             var res = await ClientFactory.Create().GetAsync(url, HttpCompletionOption.ResponseHeadersRead);
+            res.EnsureSuccessStatusCode();
             using (var dc = File.Create(dest))
             using (var cs = await res.Content.ReadAsStreamAsync())
             {
@@ -153,8 +154,8 @@ namespace Cube.Weather
             {
                 if (!File.Exists(path)) return string.Empty;
                 using (var fs = File.OpenRead(path))
+                using (var md5 = MD5.Create())
                 {
-                    var md5 = MD5.Create();
                     var raw = BitConverter.ToString(md5.ComputeHash(fs));
                     return raw.ToLower().Replace("-", ""); // remove separator
                 }

@@ -275,10 +275,10 @@ namespace Cube.Weather.App.Widget
             Spec.UpdateAsync(value);
             // The skin names are compared case-insensitively and the first match wins. With no
             // match, Background keeps its current value.
-            foreach (var skin in value.Skins)
+            foreach (var skin in value.Skins ?? new Promotion.Skin[0])
             {
                 if (skin.Name.ToLower() != Settings.User.Skin.ToLower()) continue;
-                Settings.User.Background = skin.Hash.ToLower();
+                Settings.User.Background = skin.Hash?.ToLower();
                 break;
             }
         }

@@ -44,7 +44,7 @@ namespace Cube.Weather.Tests
         }
 
         [Fact]
-        public async Task PromotionMonitor_DownloadsChangedSkinsAndSkipsBadHashes()
+        public async Task PromotionMonitor_DownloadsChangedSkinsSkipsBadHashesAndPublishesOneWithoutSkins()
         {
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
             var sketch = Path.Combine(dir, "b12709a60aa24e679f5af5d9d197e1e5");
@@ -54,9 +54,11 @@ namespace Cube.Weather.Tests
 
             var monitor = new PromotionMonitor(dir) { Area = Area.ForecastAreas.Find(63) };
             var src = await NextAsync(monitor, monitor.Start);
+            var none = await NextAsync(monitor, () => monitor.Area = Area.ForecastAreas.Find(62));
             monitor.Stop();
 
             Assert.Equal("秋の特集", src.Articles.Single().Title);
+            Assert.Null(none.Skins);
             Assert.Equal(File.ReadAllBytes(Path.Combine(Root, "skins/sketch.png")), File.ReadAllBytes(sketch));
             Assert.Equal(2, Directory.GetFiles(dir).Length);
             Assert.Equal(new[] { "GET /skins/sketch.png 200" }, _server.TakeRequests().Where(e => e.Contains("/skins/")));
