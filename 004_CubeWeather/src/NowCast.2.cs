@@ -141,7 +141,7 @@ namespace Cube.Weather
         /// </remarks>
         /// 
         /* ------------------------------------------------------------------ */
-        public static Task<NowCast> Create(
+        public static async Task<NowCast> Create(
             Int32                          code,
             string                         skin,
             IDictionary<string, string>    query,
@@ -154,11 +154,12 @@ namespace Cube.Weather
                 $"http://{Resources.ServerDomain}/nowcast_xml.php?" +
                 $"skin={skin}&point={code:D5}"
             );
-            // A new HttpClient is created per call and never disposed here. When a handler is
-            // supplied, it is passed to the client, which then takes part in disposing it.
-            return ((handler == null ?
-                (new HttpClient()) :
-                (new HttpClient(handler))).GetXmlAsync<NowCast>(uri.With(query)));
+            // A new HttpClient is created per call and disposed once the answer is read. A
+            // supplied handler is passed to the client but stays the caller's to dispose.
+            using (var http = handler == null ? new HttpClient() : new HttpClient(handler, false))
+            {
+                return await http.GetXmlAsync<NowCast>(uri.With(query));
+            }
         }
 
         #endregion

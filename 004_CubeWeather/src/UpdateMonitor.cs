@@ -107,16 +107,19 @@ namespace Cube.Weather
             {
                 try
                 {
-                    // A new client is created for each attempt, using the configured Timeout.
-                    var http = Cube.Net.Http.ClientFactory.Create(Timeout);
-                    var m    = await Cube.Net.Update.Http.GetUpdateMessageAsync(
-                        http, EndPoint, Version, CreateQuery()
-                    );
-                    // Count is increased only after a successful attempt, and the loop stops
-                    // there. Failed attempts leave both Result and Count unchanged.
-                    Result = m;
-                    ++Count;
-                    break;
+                    // A new client is created for each attempt, using the configured Timeout, and
+                    // disposed when the attempt ends.
+                    using (var http = Cube.Net.Http.ClientFactory.Create(Timeout))
+                    {
+                        var m    = await Cube.Net.Update.Http.GetUpdateMessageAsync(
+                            http, EndPoint, Version, CreateQuery()
+                        );
+                        // Count is increased only after a successful attempt, and the loop stops
+                        // there. Failed attempts leave both Result and Count unchanged.
+                        Result = m;
+                        ++Count;
+                        break;
+                    }
                 }
                 catch (Exception err) { this.LogError(err.Message, err); }
                 // This line runs only after a failure, because success leaves the loop first. The
