@@ -26,12 +26,11 @@ namespace Cube.Services.Weather {
         /* ----------------------------------------------------------------- */
         [System.Runtime.Serialization.DataContract]
         public class Skin {
-            /// <summary>
-            /// The class is marked DataContract but no member carries DataMember, so the data
-            /// contract serializer writes none of these properties.
-            /// </summary>
+            [System.Runtime.Serialization.DataMember]
             public string Name { get; set; }
+            [System.Runtime.Serialization.DataMember]
             public System.Uri Uri { get; set; }
+            [System.Runtime.Serialization.DataMember]
             public string Hash { get; set; }
         }
 
@@ -47,11 +46,9 @@ namespace Cube.Services.Weather {
         /* ----------------------------------------------------------------- */
         [System.Runtime.Serialization.DataContract]
         public class Article {
-            /// <summary>
-            /// As with Skin, no member is marked DataMember, so data contract serialization
-            /// produces no fields.
-            /// </summary>
+            [System.Runtime.Serialization.DataMember]
             public string Title { get; set; }
+            [System.Runtime.Serialization.DataMember]
             public System.Uri Uri { get; set; }
         }
 

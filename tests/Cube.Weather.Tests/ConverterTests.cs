@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Net.Http;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
+using OldPromotion = Cube.Services.Weather.Promotion;
 
 namespace Cube.Weather.Tests
 {
@@ -45,6 +47,30 @@ namespace Cube.Weather.Tests
             var late = await new AnnouncementConverter().ConvertAsync(new StringContent(xml.Replace("0109", "3109")));
             Assert.Equal(31, late.Time.Day);
             Assert.InRange(late.Time.Date, DateTime.Today.AddMonths(-2), DateTime.Today);
+        }
+
+        [Fact]
+        public void OldPromotion_KeepsSkinsAndArticlesThroughTheDataContractSerializer()
+        {
+            var uri = new Uri("http://localhost:58080/skins/sketch.png");
+            var skin = RoundTrip(new OldPromotion.Skin { Name = "sketch", Uri = uri, Hash = "b127" });
+            Assert.Equal("sketch", skin.Name);
+            Assert.Equal(uri, skin.Uri);
+            Assert.Equal("b127", skin.Hash);
+            var article = RoundTrip(new OldPromotion.Article { Title = "秋の特集", Uri = uri });
+            Assert.Equal("秋の特集", article.Title);
+            Assert.Equal(uri, article.Uri);
+        }
+
+        private static T RoundTrip<T>(T src)
+        {
+            var serializer = new DataContractSerializer(typeof(T));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, src);
+                stream.Position = 0;
+                return (T)serializer.ReadObject(stream);
+            }
         }
     }
 
