@@ -188,7 +188,7 @@ namespace Cube.Weather.Forms
                     // Cancelling stops the embedded browser from opening its own window for the
                     // same link.
                     e.Cancel = true;
-                    Close();
+                    Hide();
                 }
                 catch (Exception err) { this.LogError(err.Message, err); }
                 // Skips the call below, which would fail with no subscriber.
