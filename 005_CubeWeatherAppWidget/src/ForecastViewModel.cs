@@ -132,10 +132,10 @@ namespace Cube.Weather.App.Widget
             }
         }
         /// <summary>
-        /// -1 until a command sets it. Forecast results are passed to Spec with this index until
-        /// then.
+        /// 0, the first item, until a command sets it. Forecast results are passed to Spec with
+        /// this index until then.
         /// </summary>
-        private int _index = -1;
+        private int _index = 0;
 
         #endregion
 

@@ -76,7 +76,7 @@ namespace Cube.Weather.Tests
             wind.Reverse = true;
             Assert.Equal("skins/sketch/Wind/SouthSouthWest3.png", wind.Image);
             wind.Direction = WindDirection.NorthEast;
-            Assert.Equal("skins/sketch/Wind/Invalid3.png", wind.Image);
+            Assert.Equal("skins/sketch/Wind/SouthWest3.png", wind.Image);
             Assert.Equal("北東の風 強", wind.Description);
         }
     }

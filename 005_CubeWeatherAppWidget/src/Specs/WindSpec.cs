@@ -161,11 +161,18 @@ namespace Cube.Weather.App.Widget.Specs
         /* ----------------------------------------------------------------- */
         private WindDirection ReverseDirection(WindDirection src)
         {
-            // Only these eight directions have an opposite here. Every other direction, including
-            // the four cardinal points, maps to Invalid, and the reversed image name then begins
-            // with "Invalid".
+            // Each of the sixteen directions has its opposite. Every other value, such as None or
+            // Unknown, maps to Invalid, and the reversed image name then begins with "Invalid".
             switch (src)
             {
+                case WindDirection.North: return WindDirection.South;
+                case WindDirection.NorthEast: return WindDirection.SouthWest;
+                case WindDirection.East: return WindDirection.West;
+                case WindDirection.SouthEast: return WindDirection.NorthWest;
+                case WindDirection.South: return WindDirection.North;
+                case WindDirection.SouthWest: return WindDirection.NorthEast;
+                case WindDirection.West: return WindDirection.East;
+                case WindDirection.NorthWest: return WindDirection.SouthEast;
                 case WindDirection.WestSouthWest: return WindDirection.EastNorthEast;
                 case WindDirection.WestNorthWest: return WindDirection.EastSouthEast;
                 case WindDirection.NorthNorthWest: return WindDirection.SouthSouthEast;
