@@ -132,13 +132,16 @@ namespace Cube.Weather
         /* ----------------------------------------------------------------- */
         private async Task DownloadAsync(string url, string dest)
         {
-            var res = await ClientFactory.Create().GetAsync(url, HttpCompletionOption.ResponseHeadersRead);
-            res.EnsureSuccessStatusCode();
-            using (var dc = File.Create(dest))
-            using (var cs = await res.Content.ReadAsStreamAsync())
+            using (var http = ClientFactory.Create())
             {
-                cs.CopyTo(dc);
-                dc.Flush();
+                var res = await http.GetAsync(url, HttpCompletionOption.ResponseHeadersRead);
+                res.EnsureSuccessStatusCode();
+                using (var dc = File.Create(dest))
+                using (var cs = await res.Content.ReadAsStreamAsync())
+                {
+                    cs.CopyTo(dc);
+                    dc.Flush();
+                }
             }
         }
 
