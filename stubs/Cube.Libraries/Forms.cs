@@ -1,7 +1,7 @@
 /* ------------------------------------------------------------------------- */
 // Stand-in for the maker's Windows Forms library (namespace Cube.Forms): the
 // borderless form, the web browser control and the notification types that
-// the nowcast pop-up (003) uses.
+// the nowcast pop-up (Cube.Weather.Forms) uses.
 /* ------------------------------------------------------------------------- */
 using System;
 using System.ComponentModel;

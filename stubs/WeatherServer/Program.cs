@@ -1,5 +1,5 @@
 /* ------------------------------------------------------------------------- */
-// Stand-in for the weather web service that the library (004) calls at
+// Stand-in for the weather web service that the library (Cube.Weather) calls at
 // http://{ServerDomain}/. It answers each request with a file of the data
 // folder, logs the request line and answers 404 for what the folder lacks:
 //   /nowcast_xml.php?skin=S&point=P  ->  nowcast/S/P.xml
