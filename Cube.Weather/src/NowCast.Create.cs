@@ -10,7 +10,9 @@ using Cube.Weather.Properties;
 namespace Cube.Weather
 {
     /* ---------------------------------------------------------------------- */
-    // MARK: - NowCast
+    ///
+    /// NowCast
+    ///
     /* ---------------------------------------------------------------------- */
     [XmlRoot("items")]
     public class NowCast
