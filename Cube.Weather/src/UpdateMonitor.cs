@@ -125,7 +125,7 @@ namespace Cube.Weather
                 // This line runs only after a failure, because success leaves the loop first. The
                 // delay also follows the last failed attempt before the loop ends.
                 ++FailedCount;
-                await Task35.Delay(RetryInterval);
+                await Task.Delay(RetryInterval);
             }
         }
 

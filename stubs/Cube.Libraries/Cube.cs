@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
-using System.Threading.Tasks;
 
 namespace Cube
 {
@@ -77,11 +76,6 @@ namespace Cube
         private readonly object _lock = new object();
         private readonly Timer _timer;
         private readonly List<Action> _subscriptions = new List<Action>();
-    }
-
-    public static class Task35
-    {
-        public static Task Delay(TimeSpan delay) => Task.Delay(delay);
     }
 
     /// <summary>
