@@ -40,7 +40,7 @@ namespace Cube.Weather
                     // dropped, so a trailing newline adds no empty entry.
                     using (var sr = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(Resources.Prefecture))))
                     {
-                        for (; !sr.EndOfStream;)
+                        while (!sr.EndOfStream)
                         {
                             var src = sr.ReadLine();
                             if (!string.IsNullOrEmpty(src)) _prefectures.Add(src);
