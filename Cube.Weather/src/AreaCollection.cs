@@ -215,7 +215,7 @@ namespace Cube.Weather
 
                 // ReadFields sits outside ConvertTo's try block. A malformed quoted line throws
                 // MalformedLineException out of the constructor instead of being skipped.
-                for (; !parser.EndOfData; )
+                while (!parser.EndOfData)
                 {
                     var cols  = parser.ReadFields();
                     var item  = ConvertTo(cols);
