@@ -334,7 +334,7 @@ namespace Cube.Weather
         /// </summary>
         ///
         /* ----------------------------------------------------------------- */
-        public NowcastAreaCollection() : base(global::Cube.Weather.Properties.Resources.NowCastArea) { }
+        public NowcastAreaCollection() : base(Properties.Resources.NowCastArea) { }
 
         #endregion
 

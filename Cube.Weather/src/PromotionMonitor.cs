@@ -62,8 +62,8 @@ namespace Cube.Weather
         /// <remarks>override</remarks>
         ///
         /* ----------------------------------------------------------------- */
-        protected override Uri GetRequestUri() => UriQuery
-            .With(base.Uri, Version)
+        protected override Uri GetRequestUri() => base.Uri
+            .With(Version)
             .With(new Dictionary<string, string> {
                 { "area", Area.City },
                 { "p",    Partner }

@@ -63,13 +63,13 @@ namespace Cube.Weather
         /* ------------------------------------------------------------------ */
         protected override System.Uri GetRequestUri()
         {
-            var s = new Dictionary<string, string> {
+            var query = new Dictionary<string, string> {
                 { "count", Count.ToString() },
                 { "p",     Partner }
             };
 
-            if (Count == 0) s.Add("flag", "install");
-            return UriQuery.With(UriQuery.With(base.Uri, Version), s);
+            if (Count == 0) query.Add("flag", "install");
+            return base.Uri.With(Version).With(query);
         }
 
         #endregion

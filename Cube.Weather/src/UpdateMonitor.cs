@@ -111,12 +111,11 @@ namespace Cube.Weather
                     // disposed when the attempt ends.
                     using (var http = Cube.Net.Http.ClientFactory.Create(Timeout))
                     {
-                        var m    = await Cube.Net.Update.Http.GetUpdateMessageAsync(
+                        Result = await Cube.Net.Update.Http.GetUpdateMessageAsync(
                             http, EndPoint, Version, CreateQuery()
                         );
                         // Count is increased only after a successful attempt, and the loop stops
                         // there. Failed attempts leave both Result and Count unchanged.
-                        Result = m;
                         ++Count;
                         break;
                     }
