@@ -58,11 +58,11 @@ namespace Cube.Weather
                 var code       = Convert.ToInt32(src[0]);
                 // Columns 1 and 2 must exist; a row with fewer than three fields throws
                 // IndexOutOfRangeException.
-                var country    = src[1];
-                var name       = src[2];
+                var prefecture = src[1];
+                var city       = src[2];
                 // The dictionary key and the Area code are the same value, so lookups by key and
                 // by Area.Code agree.
-                var area       = new AreaInfo(code, country, name);
+                var area       = new AreaInfo(code, prefecture, city);
                 return new KeyValuePair<Int32, AreaInfo>(code, area);
             }
             catch (Exception err) { Trace.TraceError(err.ToString()); }
